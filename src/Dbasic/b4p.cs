@@ -79,9 +79,9 @@ namespace Dbasic
 				tdRunning = System.Threading.Thread.CurrentThread;
 				b4pdir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
-				if (b4pdir.StartsWith(@"file:\"))
+				if (b4pdir.StartsWith("file:"))
 				{
-					b4pdir = b4pdir.Remove(0, 6);
+					b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 					if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE)
 						cPPC = "false";
 				}

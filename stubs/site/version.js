@@ -1,0 +1,2 @@
+http://pigeon.example/versions/pigeon.1.2.zip
+latest
