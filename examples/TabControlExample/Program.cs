@@ -19,7 +19,7 @@ namespace TabControlExample
             tabs.AddTabPage("First");
             tabs.AddTabPage("Second");
             Button button = new Button();
-            button.Text = "On page two";
+            button.Text = "Page two";
             tabs.AddControl(button, 1, 20, 20);
             tabs.SetText(0, "Start");
             tabs.SetColor(1, Color.LightYellow);
