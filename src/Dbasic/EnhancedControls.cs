@@ -39,8 +39,11 @@ namespace Dbasic.EnhancedControls
 		public void AddEvents(object o, string name)
 		{
 			foreach (EventInfo ei in o.GetType().GetEvents())
-				if (b4p.htSubs.Contains(name + "_" + ei.Name.ToLower(b4p.cul)))
-					AddRunTimeEvent(o, name, ei.Name, name + "_" + ei.Name.ToLower(b4p.cul));
+			{
+				string subName = name + "_" + ei.Name.ToLower(b4p.cul);
+				if (b4p.htSubs.Contains(subName))
+					AddRunTimeEvent(o, name, ei.Name, subName);
+			}
 		}
 	}
 
