@@ -71,5 +71,15 @@ public class TabControlTests : IDisposable
         tabs.SelectedIndex = 1;
         Assert.Equal(1, tabs.SelectedIndex);
         Assert.Equal(new object[] { tabs, "SelectionChanged" }, (object[])sender);
+
+        System.Windows.Forms.TabControl assigned = new System.Windows.Forms.TabControl();
+        assigned.TabPages.Add("One");
+        assigned.TabPages.Add("Two");
+        tabs.ControlRef = assigned;
+        Assert.Same(form.Controls[0], assigned.Parent);
+        Assert.Single(form.Controls[0].Controls);
+        sender = null;
+        tabs.SelectedIndex = 1;
+        Assert.NotNull(sender);
     }
 }

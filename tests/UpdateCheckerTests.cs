@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -63,14 +64,14 @@ public class UpdateCheckerTests : IDisposable
         Assert.True(Click(name).AsyncWaitHandle.WaitOne(10000), "no end to the click on " + name);
     }
 
-    Form ErrorDialog(string answer)
+    void ErrorDialog(string answer)
     {
         Form dialog = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible));
         Button button = Wait(() => dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer));
         string text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
         Assert.Contains("An error occurred on sub __main_downloadfile.", text);
         dialog.BeginInvoke(new Action(button.PerformClick));
-        return dialog;
+        Wait(() => dialog.Visible ? null : dialog);
     }
 
     [Fact]
@@ -127,8 +128,7 @@ public class UpdateCheckerTests : IDisposable
         try
         {
             Click("__main_checkb");
-            Form dialog = ErrorDialog("Yes");
-            Wait(() => dialog.Visible ? null : dialog);
+            ErrorDialog("Yes");
             Assert.True(program.IsAlive);
             Assert.True(form.Visible);
             Click("__main_checkb");
@@ -139,5 +139,36 @@ public class UpdateCheckerTests : IDisposable
         {
             WebRequest.DefaultWebProxy = proxy;
         }
+    }
+
+    [Fact]
+    public void CutDownloadLeavesTheNextOneWorking()
+    {
+        TcpListener cut = new TcpListener(IPAddress.Loopback, 0);
+        cut.Start();
+        new Thread(() =>
+        {
+            using (TcpClient client = cut.AcceptTcpClient())
+            {
+                NetworkStream stream = client.GetStream();
+                stream.Read(new byte[4096], 0, 4096);
+                byte[] answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n64\r\nhttp://pigeon");
+                stream.Write(answer, 0, answer.Length);
+            }
+        }) { IsBackground = true }.Start();
+        IWebProxy proxy = WebRequest.DefaultWebProxy;
+        WebRequest.DefaultWebProxy = new WebProxy("http://" + cut.LocalEndpoint);
+        try
+        {
+            Click("__main_checkb");
+            ErrorDialog("Yes");
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = proxy;
+            cut.Stop();
+        }
+        ClickAndWait("__main_checkb");
+        Assert.Equal(File.ReadAllText(Path.Combine(site, "version.js")), File.ReadAllText(Path.Combine(dir, "version")));
     }
 }

@@ -347,7 +347,7 @@ namespace Dbasic
 				htControls.Add("__main_reader", __main_reader);
 				if (!CEnhancedObject.htShemotAzamim.Contains(__main_reader))
 					CEnhancedObject.htShemotAzamim.Add(__main_reader, "__main_reader");
-				htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_localfile), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
+				htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_localfile), System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite));
 				htControls.Remove("__main_writer");
 				__main_writer = new BinaryFile.BinaryFile(((System.IO.Stream)htStreams["_main_c1"]), bool.Parse("true".ToLower(cul)));
 				htControls.Add("__main_writer", __main_writer);
@@ -372,6 +372,13 @@ namespace Dbasic
 			}
 			catch (Exception ex)
 			{
+				if (htStreams.Contains("_main_c1"))
+				{
+					((System.IO.Stream)htStreams["_main_c1"]).Close();
+					htStreams.Remove("_main_c1");
+				}
+				if (__main_response.Value != null)
+					__main_response.Close();
 				ShowError(ex, "__main_downloadfile");
 				rtrnValue = "";
 

@@ -95,7 +95,11 @@ namespace TabControl
             }
             set
             {
+                tbc.SelectedIndexChanged -= new EventHandler(tbc_SelectedIndexChanged);
+                pnl.Controls.Remove(tbc);
                 tbc = value;
+                tbc.SelectedIndexChanged += new EventHandler(tbc_SelectedIndexChanged);
+                pnl.Controls.Add(tbc);
             }
         }
 
