@@ -22,7 +22,7 @@ namespace Dbasic
 		}
 		public static double operator *(double a, DDouble b)
 		{
-			return Math.Pow(a, (double)b);
+			return Math.Pow(a, b);
 		}
 		
 		public static implicit operator double(DDouble m)
@@ -429,7 +429,7 @@ namespace Dbasic
 			__main_form1.name = "__main_form1";
 			__main_form1.Text = "CheckNewPidgeon";
 			__main_form1.BackColor = System.Drawing.Color.FromArgb(-2302756);
-			__main_form1.graphics.FillRectangle((Brush)(new SolidBrush(__main_form1.BackColor)), 0, 0, __main_form1.Width, __main_form1.Height);
+			__main_form1.graphics.FillRectangle(new SolidBrush(__main_form1.BackColor), 0, 0, __main_form1.Width, __main_form1.Height);
 			__main_form1.AddEvents();
 			htControls.Add("__main_form1", __main_form1);
 			__main_label1 = new CEnhancedLabel(this);
