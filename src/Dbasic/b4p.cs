@@ -234,23 +234,16 @@ namespace Dbasic
 			string content = "";
 			string line = "";
 			string urlPosition = "";
-			string nextLine = "";
-			string firstLine = "";
 			try
 			{
 				if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "version")).ToString(cul).ToLower(cul)) == "true")
 				{
 					htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "version"), System.Text.Encoding.ASCII));
-					firstLine = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-					line = (firstLine ?? "@eof@");
-					firstLine = line;
+					line = (((StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
 					while (!(line == "@eof@"))
 					{
 						content = content + line;
-						if ((nextLine = ((StreamReader)htStreams["_main_c1"]).ReadLine()) != null)
-							line = nextLine;
-						else
-							line = "@eof@";
+						line = (((StreamReader)htStreams["_main_c1"]).ReadLine() ?? "@eof@");
 					};
 					__main_tb.Text = content;
 					if (htStreams.Contains("_main_c1"))
